@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Singleton base: the first instance to wake wins, and later ones destroy their own GameObject.
+/// </summary>
+public class SingletonBase<T> : MonoBehaviour where T : SingletonBase<T>
+{
+    private static T instance;
+    public static T Instance => instance;
+    protected virtual void Awake()
+    {
+        if (SingletonBase<T>.instance != null)//避免对象重复创建
+        {
+            Destroy(gameObject);
+        }
+        else
+            instance = this as T;//this 转换为泛型T类型实列
+    }
+    /// <summary>
+    /// Any instance being destroyed clears the slot, including a duplicate removed in Awake.
+    /// </summary>
+    protected virtual void OnDestroy()
+    {
+        instance = default;//销毁时将单例置空
+    }
+}
