@@ -48,7 +48,7 @@ static class Build
         var go = Ui(name, parent, active);
         go.AddComponent<Image>();
         var b = go.AddComponent<Button>();
-        Ui<TextMeshProUGUI>("Text (TMP)", go.transform).text = label ?? name;
+        Ui<TextMeshProUGUI>("Text", go.transform).text = label ?? name;
         return b;
     }
 

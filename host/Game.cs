@@ -12,6 +12,7 @@ public static class Game
         Engine.Reset();
         Scenes.Register();
         Engine.LoadSceneNow(FirstScene);
-        Engine.Step();
+        Engine.Step();   // the start screen's frame: its tap asks for the main menu, loaded at the frame's end
+        Engine.Step();   // the main menu's first frame (its Start)
     }
 }

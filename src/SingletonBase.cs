@@ -16,11 +16,9 @@ public class SingletonBase<T> : MonoBehaviour where T : SingletonBase<T>
         else
             instance = this as T;//this 转换为泛型T类型实列
     }
-    /// <summary>
-    /// Any instance being destroyed clears the slot, including a duplicate removed in Awake.
-    /// </summary>
     protected virtual void OnDestroy()
     {
-        instance = default;//销毁时将单例置空
+        if (instance == this)
+            instance = default;//销毁时将单例置空
     }
 }

@@ -483,7 +483,7 @@ new float[] { 0, 13 }, 0.25f, 500, 2,
             {
                 生成纯特效(技能预制体[3],
                     new Vector2(Camera.main.transform.position.x, Camera.main.transform.position.y),
-                    new Vector2(1, 1), (int)攻击方向.x, "闪白", "跟随镜头", this, "滤镜层");
+                    new Vector2(1, 1), (int)攻击方向.x, "闪白", "跟随相机", this, "滤镜层");
             }
             else if(触发帧 == 5)
             {

@@ -375,7 +375,7 @@ public class 百战水 : Character {
                                0,
                                "闪光",
                                "不跟随",
-                 this, "顶层特效");
+                 this, "顶特效层");
     }
 
     public void 生成苦无(Vector3 t) {
@@ -487,7 +487,7 @@ public class 百战水 : Character {
                                (int)攻击方向.x,
                                "波1",
                                "不跟随",
-                 this, "顶层特效");
+                 this, "顶特效层");
             return;
         }
         if (触发帧 == -3) {
@@ -497,7 +497,7 @@ public class 百战水 : Character {
                                (int)攻击方向.x,
                                "波2",
                                "不跟随",
-                 this, "顶层特效");
+                 this, "顶特效层");
             return;
         }
 
@@ -1072,7 +1072,7 @@ public class 百战水 : Character {
                                (int)攻击方向.x,
                                "波3",
                                "不跟随",
-                 this, "顶层特效");
+                 this, "顶特效层");
             }
             if (触发帧 == 2) {
                 起跳(1.5f, 8, 2f);

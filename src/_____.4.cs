@@ -218,7 +218,7 @@ public class 百战水技能 : 攻击特效脚本
     }
 
 
-    public void 对象池销毁1()
+    public override void 对象池销毁()
     {
         //清空所有信息
         特殊功能 = "";

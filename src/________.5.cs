@@ -163,7 +163,7 @@ public class 创立柱间特效脚本 : 攻击特效脚本
             }
             else if (触发帧 == 4)
             {
-                生成纯特效(通用特效预制体[0], new Vector2(Camera.main.transform.position.x, Camera.main.transform.position.y), new Vector2(1, 1), 攻击方向, "组合技滤镜", "跟随镜头", this, "滤镜层");
+                生成纯特效(通用特效预制体[0], new Vector2(Camera.main.transform.position.x, Camera.main.transform.position.y), new Vector2(1, 1), 攻击方向, "组合技滤镜", "跟随相机", this, "滤镜层");
                 生成攻击框(new Vector2(特效底座.transform.position.x + 0 * 攻击方向, 特效底座.transform.position.y), "跟随底座", new Vector2(12, 3), "组合技", 绑定角色, this, new float[] { 0, 12 }, 0.2f, 300, 1, "组合技", "击飞", 13, "空中受击1", "击飞", 15, "空中受击1", "击飞", 15, "空中受击1", "击飞", 16, "空中受击1", "五条组合技抓取", "水平击退", 1, 1, 10, 10, "中心吸附", 0 * 攻击方向, 0.1f, 40, 0.3f, 0, "单次", 2, 2, "斩击", 1, "暂无", "暂无");
             }
         }

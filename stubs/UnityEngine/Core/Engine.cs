@@ -2,7 +2,9 @@
 // messages in Unity's order, steps time, physics, coroutines and animation once a frame, destroys
 // what was destroyed at the end of the frame, and builds the scenes that the host registers.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -22,6 +24,30 @@ namespace UnityEngine
         internal static float FrameStep = 1f / 60f;
         internal static int ErrorCount;
         internal static Action<string> LogSink = Console.WriteLine;
+
+        /// <summary>
+        /// The main thread's task queue, as Unity's player loop has one: the game's async methods
+        /// resume on the main thread at the start of a frame, not on a pool thread.
+        /// </summary>
+        sealed class MainThreadContext : SynchronizationContext
+        {
+            readonly ConcurrentQueue<(SendOrPostCallback, object)> m_Queue = new ConcurrentQueue<(SendOrPostCallback, object)>();
+            int m_Running;
+            internal bool Pending => Volatile.Read(ref m_Running) > 0 || !m_Queue.IsEmpty;
+            public override void Post(SendOrPostCallback d, object state) => m_Queue.Enqueue((d, state));
+            public override void Send(SendOrPostCallback d, object state) => d(state);
+            public override void OperationStarted() => Interlocked.Increment(ref m_Running);
+            public override void OperationCompleted() => Interlocked.Decrement(ref m_Running);
+            public override SynchronizationContext CreateCopy() => this;
+            internal void Drain()
+            {
+                while (m_Queue.TryDequeue(out var w))
+                    try { w.Item1(w.Item2); } catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+        static MainThreadContext s_Context = new MainThreadContext();
+        /// <summary>True while an async method of the game is waiting to resume.</summary>
+        internal static bool HasPendingWork => s_Context.Pending;
 
         // ---- host API -----------------------------------------------------------------------
         /// <summary>Registers the builder that makes a scene's objects when it is loaded.</summary>
@@ -44,7 +70,13 @@ namespace UnityEngine
         /// <summary>Forgets every object, scene and asset, so a test can start from nothing.</summary>
         internal static void Reset()
         {
-            foreach (var go in s_Objects) go.m_Destroyed = true;
+            foreach (var go in s_Objects)
+            {
+                foreach (var c in go.m_Components) c.m_Destroyed = true;
+                go.m_Destroyed = true;
+            }
+            s_Context = new MainThreadContext();
+            SynchronizationContext.SetSynchronizationContext(s_Context);
             s_Objects.Clear(); s_Delayed.Clear(); s_EndOfFrame.Clear(); s_Scenes.Clear(); s_Assets.Clear(); s_Loaded.Clear();
             s_PendingScene = null; s_Loading = null; ActiveSceneName = ""; ErrorCount = 0;
             Coroutines.Clear(); Physics2D.Clear(); Input.Clear();
@@ -61,6 +93,8 @@ namespace UnityEngine
         internal static void Step() => Step(FrameStep);
         internal static void Step(float dt)
         {
+            if (SynchronizationContext.Current != s_Context) SynchronizationContext.SetSynchronizationContext(s_Context);
+            s_Context.Drain();
             Time.Advance(dt);
             Physics2D.Step(Time.deltaTime);
             var behaviours = Behaviours();

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>The player's side of the menu tests: a fresh start of the program and typed commands.</summary>
+static class 玩家
+{
+    public static readonly List<string> 日志 = new List<string>();
+    static Commands 命令;
+
+    /// <summary>Starts the game as the program does, with its saves in the given folder (a new one by default).</summary>
+    public static string 开始(string 存档 = null)
+    {
+        存档 ??= Directory.CreateTempSubdirectory("game").FullName;
+        Application.persistentDataPath = 存档;
+        // What a new process starts with: the game's static state.
+        存档读档脚本.存档实例玩法 = new 玩法存档类();
+        主界面控制脚本.插屏广告是否播放中 = false;
+        日志.Clear();
+        Engine.LogSink = 日志.Add;
+        Game.Start();
+        命令 = new Commands(TextWriter.Null);
+        return 存档;
+    }
+
+    public static void 做(params string[] 命令行)
+    {
+        foreach (var 行 in 命令行) 命令.Execute(行);
+    }
+
+    public static 全局管理脚本 全局 => 全局管理脚本.Instance;
+    public static 玩法存档类 玩法 => 存档读档脚本.存档实例玩法;
+    public static GameObject 物体(string 路径) => Commands.Find(路径, false);
+    public static bool 显示(string 路径) => 物体(路径).activeInHierarchy;
+    public static string 文本(string 路径) =>
+        物体(路径).GetComponent<Text>()?.text ?? 物体(路径).GetComponent<TMPro.TMP_Text>().text;
+    public static T 脚本<T>() where T : Object => Object.FindObjectOfType<T>();
+
+    /// <summary>The scene is loaded, or (not registered yet) the game asked for it.</summary>
+    public static bool 请求了(string 场景) =>
+        Engine.ActiveSceneName == 场景 || 日志.Any(l => l.Contains($"Scene '{场景}'"));
+}
