@@ -43,6 +43,31 @@ static partial class Fighters
             body.AddComponent<人机控制脚本>();
             底座.底座贴图 = 底座贴图;
             底座.childTransform = body.transform;
+            // The fighter's own prefab fields (its effects and the other prefabs its code is handed),
+            // filled by a method 装配<class name>(GameObject body, Character 角色) where one exists.
+            typeof(Fighters).GetMethod("装配" + className, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                ?.Invoke(null, new object[] { body, 角色 });
+        });
+    }
+
+    /// <summary>
+    /// An effect prefab: its script (an 攻击特效脚本 or 纯特效脚本 kind) on the root with the Animator
+    /// holding the clips that its code and its spawners play, and a sprite. An 攻击特效脚本's 特效底座 is
+    /// the root, as the pool pushes the root.
+    /// </summary>
+    public static GameObject 特效(string name, Type script, params string[] clips)
+    {
+        return Build.Prefab(name, root =>
+        {
+            root.AddComponent<SpriteRenderer>();
+            root.AddComponent<Animator>().runtimeAnimatorController = Build.Controller(name, 1f, clips);
+            var c = root.AddComponent(script);
+            if (c is 攻击特效脚本 effect)
+            {
+                effect.特效底座 = root;
+                effect.特效音频 = Sounds(name, 10);
+                effect.通用特效预制体 = new GameObject[0];
+            }
         });
     }
 

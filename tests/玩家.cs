@@ -25,6 +25,24 @@ static class 玩家
         return 存档;
     }
 
+    /// <summary>
+    /// A battle as the select screen hands one over (演练 by default): 1P's and 2P's fighters by their
+    /// ninja-pool names; the battle scene's own flow spawns them. Returns the two fighters.
+    /// </summary>
+    public static (Character 己方, Character 敌方) 对战(string 己方名, string 敌方名 = "假人", string 模式 = "演练模式")
+    {
+        开始();
+        var 池 = 预制体池.Instance.忍者池.角色信息;
+        全局.玩法模式 = 模式;
+        全局.己方阵容[0] = System.Array.FindIndex(池, x => x.图标名称 == 己方名);
+        全局.敌方阵容[0] = System.Array.FindIndex(池, x => x.图标名称 == 敌方名);
+        Engine.LoadSceneNow("通用战斗场景");
+        Engine.Step();
+        Engine.Step();
+        var 角色 = Object.FindObjectsOfType<Character>();
+        return (角色.First(c => c.角色归属 == "己方"), 角色.First(c => c.角色归属 == "敌方"));
+    }
+
     public static void 做(params string[] 命令行)
     {
         foreach (var 行 in 命令行) 命令.Execute(行);
