@@ -361,7 +361,7 @@ public class 百战水 : Character {
     public void 飞标(Character p) {
         飞雷神 = p;
 
-        if (p.transform.parent.name == "虎皮 (Clone)") {
+        if (p.transform.parent.name == "虎皮(Clone)") {
             飞雷神时间 = 6;
         } else {
             飞雷神时间 = 4;

@@ -1,14 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Training dummy: empty overrides replace the base lifecycle and every action, so it never moves
-/// or attacks.
+/// Training dummy: Awake fetches its body as every fighter's does (hits, freezes and the base
+/// LateUpdate use it); the empty overrides replace the rest of the lifecycle and every action, so
+/// it never moves or attacks.
 /// </summary>
 public class 假人脚本 : Character
 {
     protected override void Awake()
     {
-
+        base.Awake();
     }
 
     protected override void Start()

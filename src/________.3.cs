@@ -161,7 +161,7 @@ public class 舍人技能特效脚本 : 攻击特效脚本
         {
             if (触发帧 == 1)
             {
-                绑定角色.抓取回调("");
+                绑定角色.抓取回调("奥义爆炸");
             }
         }
         else if (特效动画.GetCurrentAnimatorClipInfo(0)[0].clip.name == "奥义爆炸")

@@ -10,6 +10,7 @@ static partial class Scenes
         Engine.RegisterScene("主界面", 主界面);
         Engine.RegisterScene("选人界面", 选人界面);
         Engine.RegisterScene("战斗加载场景", 战斗加载场景);
+        Engine.RegisterScene("通用战斗场景", 通用战斗场景);
         Engine.RegisterScene("按键修改", () => Debug.Log("按键修改: src/ holds no script for this scene"));
         Engine.RegisterScene("图鉴", () => Debug.Log("图鉴: src/ holds no script for this scene"));
     }

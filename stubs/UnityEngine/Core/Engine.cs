@@ -17,8 +17,8 @@ namespace UnityEngine
         static readonly List<(Object obj, float at)> s_Delayed = new List<(Object, float)>();
         static readonly List<Object> s_EndOfFrame = new List<Object>();
         static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
-        static readonly Dictionary<string, Func<Object>> s_Assets = new Dictionary<string, Func<Object>>();
-        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        static readonly Dictionary<string, List<Func<Object>>> s_Assets = new Dictionary<string, List<Func<Object>>>();
+        static readonly Dictionary<Func<Object>, Object> s_Loaded = new Dictionary<Func<Object>, Object>();
         static (string name, AsyncOperation op)? s_PendingScene;
         internal static string ActiveSceneName = "";
         internal static float FrameStep = 1f / 60f;
@@ -52,19 +52,27 @@ namespace UnityEngine
         // ---- host API -----------------------------------------------------------------------
         /// <summary>Registers the builder that makes a scene's objects when it is loaded.</summary>
         internal static void RegisterScene(string name, Action build) => s_Scenes[name] = build;
-        /// <summary>Registers an asset that Resources.Load finds under a name; built on first use.</summary>
-        internal static void RegisterAsset(string name, Func<Object> make) { s_Assets[name] = make; s_Loaded.Remove(name); }
+        /// <summary>Registers an asset that Resources.Load finds under a name and its type; built on first use.</summary>
+        internal static void RegisterAsset(string name, Func<Object> make)
+        {
+            if (!s_Assets.TryGetValue(name, out var list)) s_Assets[name] = list = new List<Func<Object>>();
+            list.Add(make);
+        }
         /// <summary>Builds a prefab asset: objects made inside are assets that run no messages.</summary>
         internal static T BuildAsset<T>(Func<T> build) where T : Object
         {
             s_AssetDepth++;
             try { return build(); } finally { s_AssetDepth--; }
         }
-        internal static Object LoadAsset(string name)
+        internal static Object LoadAsset(string name, Type type)
         {
-            if (s_Loaded.TryGetValue(name, out var o)) return o;
-            if (!s_Assets.TryGetValue(name, out var make)) return null;
-            return s_Loaded[name] = BuildAsset(make);
+            if (!s_Assets.TryGetValue(name, out var list)) return null;
+            foreach (var make in list)
+            {
+                if (!s_Loaded.TryGetValue(make, out var o)) s_Loaded[make] = o = BuildAsset(make);
+                if (type.IsInstanceOfType(o)) return o;
+            }
+            return null;
         }
 
         /// <summary>Forgets every object, scene and asset, so a test can start from nothing.</summary>

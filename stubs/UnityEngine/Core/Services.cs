@@ -68,8 +68,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static T Load<T>(string path) where T : Object => Engine.LoadAsset(path) as T;
-        public static Object Load(string path) => Engine.LoadAsset(path);
+        public static T Load<T>(string path) where T : Object => Engine.LoadAsset(path, typeof(T)) as T;
+        public static Object Load(string path) => Engine.LoadAsset(path, typeof(Object));
     }
 
     public class ScriptableObject : Object

@@ -1,0 +1,26 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>三代风影: 二技能 raises the iron-sand thorn (三代风影特效脚本, 风影刺出现) ahead, whose grab and hit land.</summary>
+public class 三代风影测试
+{
+    [Fact]
+    public void 二技能的刺_特效脚本的抓取框和攻击框打中敌人()
+    {
+        var (我, 敌) = 玩家.对战("三代风影");
+        敌.底座位置.position = 我.底座位置.position + new Vector3(12, 0, 0);
+        我.使用二技能();
+        玩家.做("wait 0.05", "event 三代风影角色 A动画事件 0", "wait 0.02");
+        var 刺 = Object.FindObjectsOfType<三代风影特效脚本>().Single();
+        Assert.Equal("风影刺出现", 刺.当前动画名);
+        刺.SendMessage("B动画事件", 0);
+        玩家.做("wait 0.03");
+        Assert.Equal(10000 - 300, 敌.当前血量);
+        Assert.True(((三代风影)我).三代风影刺是否抓取命中);
+        刺.SendMessage("B动画事件", 1);
+        玩家.做("wait 0.03");
+        Assert.True(敌.当前血量 < 10000 - 300);
+        Assert.DoesNotContain(玩家.日志, l => l.Contains("Exception"));
+    }
+}

@@ -1,0 +1,34 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static 玩家;
+
+/// <summary>解斑 in a battle: one of its moves, driven by its clip's animation events, lands on the enemy.</summary>
+public class 解斑测试
+{
+    [Fact]
+    public void 二技能_木龙之后的砸地_打中敌方()
+    {
+        var (我, 敌) = 对战("解斑", "一式");
+        敌.底座位置.position = 我.底座位置.position + new Vector3(2 * 我.攻击方向.x, 0, 0);
+        做("wait 0.1");
+        int 血量 = 敌.当前血量;
+        我.使用二技能();
+        做("wait 0.05");
+        事件(我, 1, 11, 12, 2, 3, 4, 41, 5, 6);
+        做("wait 0.1");
+        Assert.True(敌.当前血量 < 血量);
+        Assert.Single(Object.FindObjectsOfType<攻击特效脚本>(), e => e.name == "解斑木龙(Clone)");
+        Assert.DoesNotContain(日志, l => l.Contains("解斑") && (l.Contains("Exception") || l.Contains("could not be found")));
+    }
+
+    /// <summary>The clip's A动画事件 keyframes, in order, a frame apart.</summary>
+    static void 事件(Character 角色, params int[] 帧)
+    {
+        foreach (var f in 帧)
+        {
+            角色.gameObject.SendMessage("A动画事件", f);
+            做("wait 0.02");
+        }
+    }
+}
