@@ -891,13 +891,13 @@ public class 选人界面脚本 : MonoBehaviour
                 if (忍者总池[可选忍者池[当前可选序号]].图标贴图 != null)
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite =
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite =
                         忍者总池[可选忍者池[当前可选序号]].图标贴图;
                 }
                 else
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite = 默认选项贴图;
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite = 默认选项贴图;
                 }
             }
             // 打断计数 is the number of icons shown on the current page. Icons at or beyond it are
@@ -913,13 +913,13 @@ public class 选人界面脚本 : MonoBehaviour
                 if (秘卷总池[可选秘卷池[当前可选序号]].图标贴图 != null)
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite =
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite =
                         秘卷总池[可选秘卷池[当前可选序号]].图标贴图;
                 }
                 else
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite = 默认选项贴图;
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite = 默认选项贴图;
                 }
             }
             打断计数 = 最大秘卷序号;
@@ -933,13 +933,13 @@ public class 选人界面脚本 : MonoBehaviour
                 if (通灵总池[可选通灵池[当前可选序号]].图标贴图 != null)
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite =
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite =
                         通灵总池[可选通灵池[当前可选序号]].图标贴图;
                 }
                 else
                 {
                     //设置实例按钮对应的贴图
-                    选项实例[当前可选序号].GetComponentInChildren<Image>().sprite = 默认选项贴图;
+                    选项实例[当前可选序号].GetComponentInChildren<Image>(true).sprite = 默认选项贴图;
                 }
             }
             打断计数 = 最大通灵序号;

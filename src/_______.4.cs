@@ -964,7 +964,7 @@ public class 主界面控制脚本 : MonoBehaviour
                     强者挑战按钮[i].GetComponentInChildren<Text>().text = $"最高记录：{存档读档脚本.存档实例玩法.强者挑战最高分[i - 3].ToString()}";
                 }
                 GameObject go = 强者挑战按钮[i].gameObject;
-
+                强者挑战按钮[i].onClick.RemoveAllListeners();
                 强者挑战按钮[i].onClick.AddListener(() =>
                 {
                     强者挑战按钮点击(go);
@@ -1066,6 +1066,7 @@ public class 主界面控制脚本 : MonoBehaviour
             for (int i = 0; i < 忍战玩法按钮.Count; i++)
             {
                 GameObject go = 忍战玩法按钮[i].gameObject;
+                忍战玩法按钮[i].onClick.RemoveAllListeners();
                 忍战玩法按钮[i].onClick.AddListener(() =>
                 {
                     忍战玩法按钮点击(go);
@@ -1161,7 +1162,7 @@ public class 主界面控制脚本 : MonoBehaviour
             for (int i = 0; i < 7; i++)
             {
                 GameObject go = 对战玩法按钮[i].gameObject;
-
+                对战玩法按钮[i].onClick.RemoveAllListeners();
                 对战玩法按钮[i].onClick.AddListener(() =>
                 {
                     对战玩法按钮点击(go);
@@ -1299,6 +1300,7 @@ public class 主界面控制脚本 : MonoBehaviour
             当前玩法面板 = 无尽试炼面板;
 
             无尽试炼玩法设置显示();
+            foreach (Button b in 无尽试炼玩法按钮) b.onClick.RemoveAllListeners();
             无尽试炼玩法按钮[0].onClick.AddListener(() =>
             {
                 无尽试炼玩法按钮点击(0);

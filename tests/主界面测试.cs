@@ -76,6 +76,9 @@ public class 主界面测试
             做("click " + 按钮);
             Assert.Equal(值, 文本(按钮 + "/Text"));
         }
+        // Reopening the panel must not add its listeners again: one click is one step.
+        做("click 返回", "click 对战", "click 血量设置");
+        Assert.Equal("150%", 文本("血量设置/Text"));
         做("click 对战玩法面板/Button4", "wait 1");
         Assert.Equal("选人界面", Engine.ActiveSceneName);
         Assert.True(全局.玩法模式细分 == "人机小队" && 全局.是否小队模式 && 全局.是否对战人机 && 全局.是否有2p选人);

@@ -21,7 +21,11 @@ public class 选人与加载测试
         Assert.Equal(3, 全局.己方阵容[0]);
         Assert.Equal("一式", 文本("1P角色名"));
         Assert.Equal("一式", 物体("1P立绘").GetComponent<Animator>().runtimeAnimatorController.name);
-        做("click 秘卷", "click 0", "click 通灵", "click 2", "click 确认");
+        做("click 秘卷", "click 0", "click 通灵", "click 2");
+        // Back from the summons (9 icons) to the ninjas, the hidden icons are drawn and shown again.
+        做("click 忍者");
+        Assert.Equal(23, 可见图标数);
+        做("click 确认");
         Assert.Equal(new[] { 3, 0, 2 }, new[] { 全局.己方阵容[0], 全局.己方阵容[3], 全局.己方阵容[6] });
         Assert.Equal(预制体池.Instance.忍者池.角色信息[3].图标绑定对象, 全局.己方登场角色);
         做("wait 3");

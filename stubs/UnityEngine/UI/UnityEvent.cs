@@ -39,7 +39,9 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (var d in Snapshot()) ((UnityAction)d)();
+            // As in Unity, a listener that throws is logged and the others still run.
+            foreach (var d in Snapshot())
+                try { ((UnityAction)d)(); } catch (System.Exception e) { Debug.LogException(e); }
         }
     }
 }
