@@ -20,5 +20,5 @@ public class 玩法存档类
 
     [Header("强者挑战")]
     //按强者挑战面板的目标按钮顺序
-    public int[] 强者挑战最高分 = new int[29];
+    public int[] 强者挑战最高分 = new int[30];
 }

@@ -36,8 +36,10 @@ public class 对战流程测试
         System.Console.WriteLine($"{己.角色名称} {敌.角色名称} {敌.GetComponent<人机控制脚本>().人机难度} {敌.GetComponent<人机控制脚本>().是否启用人机} {己.底座位置.position} {敌.底座位置.position}");
         做("drag 虚拟摇杆 100 0", "wait 0.3", "release 虚拟摇杆");
         System.Console.WriteLine($"{己.底座位置.position} {敌.底座位置.position} {敌.GetComponent<人机控制脚本>().人机状态} {敌.攻击状态}");
-        做("wait 1");
-        System.Console.WriteLine($"{己.底座位置.position} {敌.底座位置.position} {敌.GetComponent<人机控制脚本>().人机状态} {敌.攻击状态}");
+        for (int i = 0; i < 8; i++) {
+        做("event 止水角色 攻击结束", "wait 0.25");
+        System.Console.WriteLine($"{己.底座位置.position} {敌.底座位置.position} {敌.GetComponent<人机控制脚本>().人机状态} {敌.攻击状态} {敌.一技能冷却计时} {敌.二技能冷却计时}");
+        }
         System.Console.WriteLine(string.Join("\n", 日志.TakeLast(20)));
     }
 }

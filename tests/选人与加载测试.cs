@@ -24,7 +24,7 @@ public class 选人与加载测试
         做("click 秘卷", "click 0", "click 通灵", "click 2");
         // Back from the summons (9 icons) to the ninjas, the hidden icons are drawn and shown again.
         做("click 忍者");
-        Assert.Equal(23, 可见图标数);
+        Assert.Equal(24, 可见图标数);
         做("click 确认");
         Assert.Equal(new[] { 3, 0, 2 }, new[] { 全局.己方阵容[0], 全局.己方阵容[3], 全局.己方阵容[6] });
         Assert.Equal(预制体池.Instance.忍者池.角色信息[3].图标绑定对象, 全局.己方登场角色);
@@ -65,15 +65,15 @@ public class 选人与加载测试
     {
         开始();
         做("click 演练", "wait 1");
-        Assert.Equal((23, 17, 9), (选人.可选忍者池.Count, 选人.可选秘卷池.Count, 选人.可选通灵池.Count));
-        Assert.Equal(23, 可见图标数);
+        Assert.Equal((24, 17, 9), (选人.可选忍者池.Count, 选人.可选秘卷池.Count, 选人.可选通灵池.Count));
+        Assert.Equal(24, 可见图标数);
         Assert.DoesNotContain(20, 选人.可选忍者池);   // 五条悟
         做("click 通灵");
         Assert.Equal(9, 可见图标数);
         开始();
         全局.是否解锁五条 = 全局.是否解锁叉子 = 全局.是否解锁奶龙 = true;
         做("click 演练", "wait 1");
-        Assert.Equal((24, 18, 10), (选人.可选忍者池.Count, 选人.可选秘卷池.Count, 选人.可选通灵池.Count));
+        Assert.Equal((25, 18, 10), (选人.可选忍者池.Count, 选人.可选秘卷池.Count, 选人.可选通灵池.Count));
         Assert.Contains(20, 选人.可选忍者池);
     }
 
