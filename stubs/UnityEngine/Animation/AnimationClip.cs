@@ -1,7 +1,5 @@
 // Stand-in for UnityEngine.AnimationClip: a named clip with a length and frame rate, and no
-// curves. The host may attach animation events (a method name with an optional argument at a
-// time in the clip), which the Animator sends to its GameObject as Unity does.
-using System.Collections.Generic;
+// curves or events (the host sends a clip's events as typed input).
 
 namespace UnityEngine
 {
@@ -10,19 +8,11 @@ namespace UnityEngine
         public float frameRate = 60f;
         public float length;
         public bool isLooping;
-        internal readonly List<(float time, string function, object argument)> m_Events = new List<(float, string, object)>();
 
         internal AnimationClip() { }
         internal AnimationClip(string name, float length, bool isLooping = false, float frameRate = 60f)
         {
             this.name = name; this.length = length; this.isLooping = isLooping; this.frameRate = frameRate;
-        }
-
-        /// <summary>Host hook: at <paramref name="time"/> seconds the Animator calls SendMessage(function, argument).</summary>
-        internal AnimationClip AddEvent(float time, string function, object argument = null)
-        {
-            m_Events.Add((time, function, argument));
-            return this;
         }
     }
 

@@ -2,7 +2,7 @@
 // per clip, named as the clip; no blending, no curves. As in Unity, Play takes effect at the next
 // animator update (EngineTick, after the coroutines), normalizedTime keeps growing past 1 (1.5 is
 // half way through the second loop), re-enabling or re-activating the object returns it to the
-// default state (the first clip), and animation events are sent to the object's scripts.
+// default state (the first clip). Clips carry no events: the host sends them as typed input.
 using System;
 
 namespace UnityEngine
@@ -106,29 +106,7 @@ namespace UnityEngine
             var clip = Current;
             if (clip == null) return;
             float length = clip.length > 0 ? clip.length : 1f / clip.frameRate;
-            float from = m_Time * length;
             m_Time += dt * speed / length;
-            if (clip.m_Events.Count > 0 && m_Time * length > from) FireEvents(clip, length, from, m_Time * length);
-        }
-
-        /// <summary>Sends each event whose time falls in [from, to) of clip time (every loop of a looping clip).</summary>
-        void FireEvents(AnimationClip clip, float length, float from, float to)
-        {
-            foreach (var (time, function, argument) in clip.m_Events.ToArray())
-            {
-                float t = Math.Min(time, length);
-                if (!clip.isLooping) { if (from <= t && t < to) Send(function, argument); continue; }
-                for (int k = (int)Math.Floor(from / length); k <= (int)Math.Floor(to / length); k++)
-                {
-                    float at = k * length + t;
-                    if (from <= at && at < to) Send(function, argument);
-                }
-            }
-        }
-
-        void Send(string function, object argument)
-        {
-            if (this && gameObject.activeInHierarchy) gameObject.SendMessage(function, argument, SendMessageOptions.RequireReceiver);
         }
     }
 }
