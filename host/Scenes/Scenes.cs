@@ -22,15 +22,22 @@ static partial class Scenes
     static void 开始界面()
     {
         Debug.Log("开始界面: src/ holds no script for this scene");
-        // Coins, settings, unlocks, the mode and the lineups: kept across scenes (its Awake calls
-        // DontDestroyOnLoad, and a second copy, made on coming back here, destroys itself).
+        常驻物体();
+        SceneManager.LoadScene("主界面");
+    }
+
+    /// <summary>
+    /// Coins, settings, unlocks, the mode and the lineups: kept across scenes (its Awake calls
+    /// DontDestroyOnLoad, and a second copy, made on coming back here, destroys itself), with the
+    /// pools that the select and loading screens read on the same kept object.
+    /// </summary>
+    static void 常驻物体()
+    {
         var 全局 = Build.Go("全局管理");
         全局.AddComponent<全局管理脚本>();
-        // The pools that the select and loading screens read, on the same kept object.
         var 池 = 全局.AddComponent<预制体池>();
         池.忍者池 = 数据资源.角色池("忍者池");
         池.秘卷池 = 数据资源.角色池("秘卷池");
         池.通灵池 = 数据资源.角色池("通灵池");
-        SceneManager.LoadScene("主界面");
     }
 }

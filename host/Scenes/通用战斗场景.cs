@@ -13,15 +13,7 @@ static partial class Scenes
     {
         资源.注册();
         // Kept from 开始界面; made here as 开始界面 makes it when the scene is loaded on its own.
-        if (全局管理脚本.Instance == null)
-        {
-            var 全局 = Build.Go("全局管理");
-            全局.AddComponent<全局管理脚本>();
-            var 池 = 全局.AddComponent<预制体池>();
-            池.忍者池 = 数据资源.角色池("忍者池");
-            池.秘卷池 = 数据资源.角色池("秘卷池");
-            池.通灵池 = 数据资源.角色池("通灵池");
-        }
+        if (全局管理脚本.Instance == null) 常驻物体();
 
         // The battle service and its prefabs.
         var 战斗 = Build.Go<战斗通用事件>("战斗通用事件");
