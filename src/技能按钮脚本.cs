@@ -53,14 +53,15 @@ public class 技能按钮脚本 : MonoBehaviour, IPointerDownHandler, IPointerUp
     }
 
     /// <summary>
-    /// The living fighter the player steers on a side: not under AI, and on 己方 the main-controlled one.
+    /// The living fighter a player steers, not under AI: for "己方" 1P's main-controlled one; for
+    /// "敌方" the one on the arrow keys and the keypad (2P's 敌方 fighter, or 己方's 副控 in 忍战双人).
     /// </summary>
     public static Character 取操控角色(string 归属)
     {
         foreach (Character 角色 in FindObjectsOfType<Character>())
         {
-            if (角色.角色归属 == 归属 && !角色.是否死亡 && (归属 != "己方" || 角色.是否主控)
-                && !角色.GetComponent<人机控制脚本>().是否启用人机)
+            bool 是该玩家 = 归属 == "己方" ? 角色.角色归属 == "己方" && 角色.是否主控 : 角色.角色归属 == "敌方" || 角色.是否副控;
+            if (是该玩家 && !角色.是否死亡 && !角色.GetComponent<人机控制脚本>().是否启用人机)
             {
                 return 角色;
             }

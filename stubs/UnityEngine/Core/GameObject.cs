@@ -70,6 +70,7 @@ namespace UnityEngine
                 return nt;
             }
             var c = (Component)Activator.CreateInstance(type, true);
+            Cloner.FillSerialized(c);
             Attach(c);
             Engine.ComponentAdded(c);
             return c;

@@ -97,6 +97,7 @@ namespace UnityEngine
                     var sc = src.m_Components[i];
                     if (sc is Transform) continue;
                     CopyFields(sc, map[sc], map);
+                    FillSerialized(map[sc]);
                 }
             return dstRoot;
         }
@@ -160,6 +161,30 @@ namespace UnityEngine
         {
             foreach (var f in FieldsOf(src.GetType()))
                 f.SetValue(dst, CopyValue(f.GetValue(src), map, depth));
+        }
+
+        /// <summary>
+        /// As Unity's serializer does for a script's serialized fields, a null list, array or
+        /// serializable class becomes an empty one (a prefab or a new component never holds null there).
+        /// </summary>
+        internal static void FillSerialized(object obj, int depth = 0)
+        {
+            if (depth > 7 || obj.GetType().Assembly == s_EngineAssembly) return;
+            foreach (var f in FieldsOf(obj.GetType()))
+            {
+                Type t = f.FieldType;
+                if (typeof(Object).IsAssignableFrom(t) || t == typeof(string) || t.IsValueType) continue;
+                object v = f.GetValue(obj);
+                if (v == null)
+                {
+                    if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
+                    else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) || t.IsDefined(typeof(SerializableAttribute), false))
+                        v = Activator.CreateInstance(t, true);
+                    else continue;
+                    f.SetValue(obj, v);
+                }
+                if (!(v is IEnumerable)) FillSerialized(v, depth + 1);
+            }
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
