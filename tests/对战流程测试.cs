@@ -19,6 +19,7 @@ public class 对战流程测试
     static void 选人(string 菜单, string 己方 = "6 0 1", string 敌方 = null, string 之后 = "战斗加载场景")
     {
         开始();
+        UnityEngine.Random.InitState(7);   // the same picks each run (a random endless enemy may be a dummy, which never falls)
         做(菜单.Split(',').Select(s => s.Trim()).Append("wait 1").ToArray());
         void 选(string 三项)
         {
@@ -128,6 +129,20 @@ public class 对战流程测试
         Assert.Equal("战斗加载场景", Engine.ActiveSceneName);
         Assert.Equal("下一层：第2层。请选择一个回血！", 文本("提示"));
         无错();
+    }
+
+    [Fact]
+    public void 无尽试炼_落败_本层祝福与再战存档_下次不再开宝箱()
+    {
+        选人("click 无尽试炼, click 挑战");
+        做("click 宝箱1", "wait 4.5");
+        击倒(战.己方角色);
+        Assert.Equal("失败！", 文本("结算"));
+        存档读档脚本.存档实例玩法 = new 玩法存档类();
+        存档读档脚本.读取存档("玩法");
+        Assert.Equal((1, true, 1), (玩法.无尽试炼当前层, 玩法.无尽是否再战, 玩法.无尽试炼小祝福.Sum()));
+        做("wait 4.5");
+        Assert.Equal("主界面", Engine.ActiveSceneName);
     }
 
     [Fact]
