@@ -21,6 +21,7 @@ static class 玩家
         日志.Clear();
         Engine.LogSink = 日志.Add;
         Game.Start();
+        UnityEngine.Random.InitState(1);   // each test plays the same rolls on every run
         命令 = new Commands(TextWriter.Null);
         return 存档;
     }

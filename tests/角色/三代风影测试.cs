@@ -9,6 +9,7 @@ public class 三代风影测试
     public void 二技能的刺_特效脚本的抓取框和攻击框打中敌人()
     {
         var (我, 敌) = 玩家.对战("三代风影");
+        我.暴击率 = -1;   // no crit: the hit is its plain damage
         敌.底座位置.position = 我.底座位置.position + new Vector3(12, 0, 0);
         我.使用二技能();
         玩家.做("wait 0.05", "event 三代风影角色 A动画事件 0", "wait 0.02");
