@@ -3,7 +3,6 @@
 // 纯特效脚本, an Animator holding the clips their callers play, and a sprite; the scroll and summon
 // effects that 秘卷通灵功能 spawns through 生成攻击特效 carry 通灵特效脚本 (src/ holds no other script
 // for them) with their base, clips, sounds and the shared effect their code spawns.
-using System.Collections.Generic;
 using UnityEngine;
 
 static class 资源
@@ -11,9 +10,8 @@ static class 资源
     /// <summary>Registers the battle's Resources assets (built on first load).</summary>
     public static void 注册()
     {
-        // The sounds. 查克拉 and 霸体 are also prefabs of the same name, and the stand-in keeps one
-        // asset a name (Unity's Resources.Load<T> tells them apart by type): the prefabs, registered
-        // below, take the name, so Resources.Load<AudioClip> of these two finds nothing.
+        // The sounds. 查克拉 and 霸体 are also prefabs of the same name; Resources.Load<T> tells them
+        // apart by type.
         foreach (var 名 in new[] { "秘卷通用", "查克拉", "霸体", "通用格挡音效", "时空间插镖位移", "时空间不插镖位移" })
         {
             string n = 名;
@@ -57,12 +55,7 @@ static class 资源
     static void 纯特效(string 名, params string[] 动画) => Engine.RegisterAsset(名, () => 纯特效预制体(名, 动画));
 
     /// <summary>A pooled pure effect: 纯特效脚本, an Animator with the given clips and a sprite, on the root.</summary>
-    public static GameObject 纯特效预制体(string 名, params string[] 动画) => Build.Prefab(名, go =>
-    {
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>().runtimeAnimatorController = Build.Controller(名, 1f, 动画);
-        go.AddComponent<纯特效脚本>();
-    });
+    public static GameObject 纯特效预制体(string 名, params string[] 动画) => Fighters.特效(名, typeof(纯特效脚本), 动画);
 
     /// <summary>The effect that the summons spawn from 通用特效预制体[0] (craters, flashes, filters).</summary>
     static GameObject 通灵通用特效() => 纯特效预制体("通灵通用特效", "圆形坑", "谱尼攻击特效", "谱尼攻击特效2",
@@ -74,17 +67,9 @@ static class 资源
     /// </summary>
     static void 攻击特效(string 名, params string[] 动画) => Engine.RegisterAsset(名, () =>
     {
-        var 通用 = 通灵通用特效();
-        return Build.Prefab(名, go =>
-        {
-            go.AddComponent<Rigidbody2D>();
-            go.AddComponent<SpriteRenderer>();
-            go.AddComponent<Animator>().runtimeAnimatorController = Build.Controller(名, 1f, 动画);
-            var s = go.AddComponent<通灵特效脚本>();
-            s.特效底座 = go;
-            s.通用特效预制体 = new[] { 通用 };
-            s.特效音频 = new List<AudioClip>();
-            for (int i = 0; i < 6; i++) s.特效音频.Add(Build.Clip(名 + i, 0.5f));
-        });
+        var go = Fighters.特效(名, typeof(通灵特效脚本), 动画);
+        go.AddComponent<Rigidbody2D>();
+        go.GetComponent<通灵特效脚本>().通用特效预制体 = new[] { 通灵通用特效() };
+        return go;
     });
 }
