@@ -182,19 +182,7 @@ public class 对战流程测试
 
     /// <summary>A battle handed over as the select screen hands it: 1P 死二 and 敌方 止水 (or the given 2P), scroll and summon by pool name; 设置 sets the mode's flags.</summary>
     static (Character 己方, Character 敌方) 开局(string 模式, Action<全局管理脚本> 设置 = null, string 秘卷 = null, string 通灵 = null)
-    {
-        开始();
-        var 池 = 预制体池.Instance;
-        全局.玩法模式 = 模式;
-        全局.己方阵容[0] = 6;
-        全局.敌方阵容[0] = 5;
-        if (秘卷 != null) 全局.己方阵容[3] = Array.FindIndex(池.秘卷池.角色信息, x => x.图标名称 == 秘卷);
-        if (通灵 != null) 全局.己方阵容[6] = Array.FindIndex(池.通灵池.角色信息, x => x.图标名称 == 通灵);
-        设置?.Invoke(全局);
-        Engine.LoadSceneNow("通用战斗场景");
-        做("wait 0.02");
-        return (战.己方角色, 战.敌方角色);
-    }
+        => 对战("死二", "止水", 模式, 秘卷, 通灵, 设置, 帧数: 1);
 
     [Theory]
     [InlineData("忍术对战", true, "困难", "普通", E_人机难度.困难, 60f)]

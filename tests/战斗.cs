@@ -10,14 +10,7 @@ static class 战斗
     /// <summary>The battle, with the fighters walked to x = 己方x and 敌方x on the ground line; 通灵 is 1P's summon.</summary>
     public static (Character 己方, Character 敌方) 开战(float 己方x = 0, float 敌方x = 3, string 通灵 = null)
     {
-        开始();
-        var 池 = 预制体池.Instance;
-        全局.玩法模式 = "演练模式";
-        全局.己方阵容[0] = System.Array.FindIndex(池.忍者池.角色信息, x => x.图标名称 == "死二");
-        全局.敌方阵容[0] = System.Array.FindIndex(池.忍者池.角色信息, x => x.图标名称 == "止水");
-        if (通灵 != null) 全局.己方阵容[6] = System.Array.FindIndex(池.通灵池.角色信息, x => x.图标名称 == 通灵);
-        Engine.LoadSceneNow("通用战斗场景");
-        做("wait 0.02");   // the flow spawns the fighters, then their Start
+        对战("死二", "止水", 通灵: 通灵, 帧数: 1);
         var 战 = 战斗通用事件.Instance;
         战.己方角色.底座位置.position = new Vector3(己方x, 地面, 0);
         战.敌方角色.底座位置.position = new Vector3(敌方x, 地面, 0);

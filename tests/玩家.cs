@@ -27,21 +27,24 @@ static class 玩家
     }
 
     /// <summary>
-    /// A battle as the select screen hands one over (演练 by default): 1P's and 2P's fighters by their
-    /// ninja-pool names; the battle scene's own flow spawns them. Returns the two fighters.
+    /// A battle as the select screen hands one over (演练 by default): 1P's and 2P's fighters, 1P's
+    /// scroll and summon by their pool names, and 设置 for the mode's flags; the battle scene's own
+    /// flow spawns them, and 帧数 frames run (the fighters' Start runs in the second). Returns the two fighters.
     /// </summary>
-    public static (Character 己方, Character 敌方) 对战(string 己方名, string 敌方名 = "假人", string 模式 = "演练模式")
+    public static (Character 己方, Character 敌方) 对战(string 己方名, string 敌方名 = "假人", string 模式 = "演练模式",
+        string 秘卷 = null, string 通灵 = null, System.Action<全局管理脚本> 设置 = null, int 帧数 = 2)
     {
         开始();
-        var 池 = 预制体池.Instance.忍者池.角色信息;
+        var 池 = 预制体池.Instance;
         全局.玩法模式 = 模式;
-        全局.己方阵容[0] = System.Array.FindIndex(池, x => x.图标名称 == 己方名);
-        全局.敌方阵容[0] = System.Array.FindIndex(池, x => x.图标名称 == 敌方名);
+        全局.己方阵容[0] = System.Array.FindIndex(池.忍者池.角色信息, x => x.图标名称 == 己方名);
+        全局.敌方阵容[0] = System.Array.FindIndex(池.忍者池.角色信息, x => x.图标名称 == 敌方名);
+        if (秘卷 != null) 全局.己方阵容[3] = System.Array.FindIndex(池.秘卷池.角色信息, x => x.图标名称 == 秘卷);
+        if (通灵 != null) 全局.己方阵容[6] = System.Array.FindIndex(池.通灵池.角色信息, x => x.图标名称 == 通灵);
+        设置?.Invoke(全局);
         Engine.LoadSceneNow("通用战斗场景");
-        Engine.Step();
-        Engine.Step();
-        var 角色 = Object.FindObjectsOfType<Character>();
-        return (角色.First(c => c.角色归属 == "己方"), 角色.First(c => c.角色归属 == "敌方"));
+        for (int i = 0; i < 帧数; i++) Engine.Step();
+        return (战斗通用事件.Instance.己方角色, 战斗通用事件.Instance.敌方角色);
     }
 
     public static void 做(params string[] 命令行)
