@@ -17,10 +17,8 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal string m_Name;
         internal float m_NormalizedTime;
         public float normalizedTime => m_NormalizedTime;
-        public bool IsName(string name) => name == m_Name || name == "Base Layer." + m_Name;
     }
 
     public class Animator : Behaviour
@@ -68,7 +66,7 @@ namespace UnityEngine
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo { m_Name = Current?.name, m_NormalizedTime = m_Time };
+            new AnimatorStateInfo { m_NormalizedTime = m_Time };
 
         /// <summary>Always false: the stand-in switches states at once, without blends.</summary>
         public bool IsInTransition(int layerIndex) => false;

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.AudioSource: no sound is output (there is no device); it keeps the
 // play state as Unity does (Play restarts the clip, a non-looping clip stops at its end, one-shots
-// overlap and count as playing, a disabled or deactivated source stops) and records the last clip
-// it played so the host can show it.
+// overlap and count as playing, a disabled or deactivated source stops).
 using System;
 
 namespace UnityEngine
@@ -17,11 +16,6 @@ namespace UnityEngine
         [NonSerialized] int m_LastTick;
         static int s_Ticks;
 
-        /// <summary>For the host: the last clip this source played or played as a one-shot.</summary>
-        [NonSerialized] internal AudioClip lastClip;
-        /// <summary>For the host: the last clip any source played.</summary>
-        internal static AudioClip lastClipAnywhere;
-
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
         public bool isPlaying => m_Playing || m_OneShotLeft > 0;
 
@@ -30,7 +24,6 @@ namespace UnityEngine
             if (!CanPlay()) return;
             m_Time = 0;
             m_Playing = clip != null;
-            if (clip != null) Record(clip);
         }
 
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
@@ -39,7 +32,6 @@ namespace UnityEngine
             if (clip == null) { Debug.LogError("PlayOneShot was called with a null AudioClip."); return; }
             if (!CanPlay()) return;
             m_OneShotLeft = Math.Max(m_OneShotLeft, clip.length);
-            Record(clip);
         }
 
         public void Stop() { m_Playing = false; m_Time = 0; m_OneShotLeft = 0; }
@@ -50,8 +42,6 @@ namespace UnityEngine
             Debug.LogWarning("Can not play a disabled audio source");
             return false;
         }
-
-        void Record(AudioClip c) { lastClip = c; lastClipAnywhere = c; }
 
         /// <summary>Called by the engine once a frame: moves the sounds on and stops the finished ones.</summary>
         internal static void EngineTick(float deltaTime)

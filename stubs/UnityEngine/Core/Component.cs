@@ -22,7 +22,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
-        public bool CompareTag(string t) => m_GameObject.tag == t;
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_GameObject.SendMessage(methodName, value, options);
     }
 

@@ -116,13 +116,6 @@ namespace UnityEngine
             EndOfFrame();
         }
 
-        /// <summary>Runs frames for a span of game time (real time when the game is paused).</summary>
-        internal static void Run(float seconds)
-        {
-            int frames = Math.Max(1, (int)Math.Round(seconds / FrameStep));
-            for (int i = 0; i < frames; i++) Step();
-        }
-
         static bool Runs(MonoBehaviour mb) => !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject.activeInHierarchy && mb.m_GameObject.IsLive && mb.m_Awoken;
 
         static void EndOfFrame()

@@ -68,7 +68,6 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             Engine.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target is Component c ? c.gameObject : target as GameObject;

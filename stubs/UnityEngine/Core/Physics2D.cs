@@ -28,7 +28,6 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float drag;
-        public float angularVelocity;
     }
 
     public class Collider2D : Behaviour

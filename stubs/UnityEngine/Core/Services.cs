@@ -12,7 +12,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; private set; }
         public static float timeScale { get => s_TimeScale; set => s_TimeScale = Math.Max(0f, value); }
         internal static void Advance(float dt)
@@ -53,23 +52,18 @@ namespace UnityEngine
     /// <summary>Keys are held and released by the host between frames.</summary>
     public static class Input
     {
-        static readonly Dictionary<KeyCode, int> s_Down = new Dictionary<KeyCode, int>();
-        static readonly Dictionary<KeyCode, int> s_Up = new Dictionary<KeyCode, int>();
-        public static bool GetKey(KeyCode key) => s_Down.ContainsKey(key);
-        public static bool GetKeyDown(KeyCode key) => s_Down.TryGetValue(key, out int f) && f == Time.frameCount;
-        public static bool GetKeyUp(KeyCode key) => s_Up.TryGetValue(key, out int f) && f == Time.frameCount;
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+        public static bool GetKey(KeyCode key) => s_Down.Contains(key);
         internal static void SetKey(KeyCode key, bool down)
         {
-            if (down) { if (!s_Down.ContainsKey(key)) s_Down[key] = Time.frameCount + 1; }
-            else if (s_Down.Remove(key)) s_Up[key] = Time.frameCount + 1;
+            if (down) s_Down.Add(key); else s_Down.Remove(key);
         }
-        internal static void Clear() { s_Down.Clear(); s_Up.Clear(); }
+        internal static void Clear() => s_Down.Clear();
     }
 
     public static class Resources
     {
         public static T Load<T>(string path) where T : Object => Engine.LoadAsset(path, typeof(T)) as T;
-        public static Object Load(string path) => Engine.LoadAsset(path, typeof(Object));
     }
 
     public class ScriptableObject : Object
@@ -80,8 +74,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
@@ -92,12 +84,6 @@ namespace UnityEngine
     public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-    [AttributeUsage(AttributeTargets.Class)]
-    public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
 }
 
 namespace UnityEngine.SceneManagement
@@ -112,6 +98,5 @@ namespace UnityEngine.SceneManagement
     {
         public static void LoadScene(string sceneName) => Engine.RequestScene(sceneName);
         public static AsyncOperation LoadSceneAsync(string sceneName) => Engine.RequestScene(sceneName);
-        public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneName);
     }
 }

@@ -77,13 +77,7 @@ namespace UnityEngine
         }
 
         public Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
-        public int childCount => m_Children.Count;
         public Transform GetChild(int index) => m_Children[index];
-        public Transform Find(string n)
-        {
-            foreach (var c in m_Children) if (c.name == n) return c;
-            return null;
-        }
         public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
 
         public Vector3 TransformPoint(Vector3 p)

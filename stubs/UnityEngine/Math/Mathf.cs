@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.Mathf: float maths as Unity defines it (Lerp clamps t, RoundToInt
-// rounds halves to even, Sign of 0 is 1).
+// Stand-in for UnityEngine.Mathf: float maths as Unity defines it (Sign of 0 is 1).
 namespace UnityEngine
 {
     public static class Mathf
@@ -24,10 +23,6 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => (float)System.Math.Atan2(y, x);
         public static float Floor(float f) => (float)System.Math.Floor(f);
         public static int FloorToInt(float f) => (int)System.Math.Floor(f);
-        public static int RoundToInt(float f) => (int)System.Math.Round(f);
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static bool Approximately(float a, float b) =>
-            Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), float.Epsilon * 8);
     }
 }
