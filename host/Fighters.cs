@@ -66,7 +66,6 @@ static partial class Fighters
             {
                 effect.特效底座 = root;
                 effect.特效音频 = Sounds(name, 10);
-                effect.通用特效预制体 = new GameObject[0];
             }
         });
     }

@@ -12,7 +12,6 @@ static partial class Fighters
             null,
             特效("一式砸地坑", typeof(纯特效脚本), "砸地坑"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("一式替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 7; i++) 角色.技能图标.Add(Build.Sprite("一式图标" + i));

@@ -27,7 +27,6 @@ static partial class Fighters
             攻("子技能方块", "三代风影子技能方块"),
             攻("奥义砂铁", "三代风影大招召唤砂铁", "三代风影大招砂铁钻", "三代风影大招刺"),
         };
-        角色.技能预制体 = new List<GameObject>();
         角色.替身特效 = 纯("替身特效", "替身特效");
         var 图标 = new List<Sprite>();
         for (int i = 0; i < 6; i++) 图标.Add(Build.Sprite(名 + "技能图标" + i));
@@ -35,6 +34,5 @@ static partial class Fighters
         var 爆气 = Build.Go("爆气特效", body.transform, false);
         爆气.AddComponent<SpriteRenderer>();
         风影.爆气特效 = 爆气;
-        风影.三代风影标记人物 = new List<Character>();
     }
 }

@@ -26,7 +26,6 @@ static partial class Fighters
             纯("背景闪黑", "背景闪黑"),
             纯("落地烟雾", "落地烟雾"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 纯("替身特效", "替身特效");
         var 图标 = new List<Sprite>();
         for (int i = 0; i < 17; i++) 图标.Add(Build.Sprite(名 + "技能图标" + i));

@@ -13,7 +13,6 @@ static partial class Fighters
             特效("刃下心技能特效", typeof(攻击特效脚本), "普攻雷球1", "普攻雷球2", "二技能刺1", "二技能刺3", "奥义1段"),
             特效("刃下心砸地坑", typeof(纯特效脚本), "砸地坑"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("刃下心替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 8; i++) 角色.技能图标.Add(Build.Sprite("刃下心图标" + i));

@@ -13,7 +13,6 @@ static partial class Fighters
             特效(名 + "技能特效", typeof(承太郎特效脚本), "普攻剑气", "强化剑气", "一技能风", "一技能双风", "二技能剑气"),
             特效(名 + "奥义滤镜", typeof(纯特效脚本), "奥义1段滤镜", "奥义2段滤镜", "奥义3段滤镜", "奥义星光"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效(名 + "替身特效", typeof(纯特效脚本), "替身特效");
         var 图标 = new List<Sprite>();
         for (int i = 0; i < 9; i++) 图标.Add(Build.Sprite(名 + "技能图标" + i));

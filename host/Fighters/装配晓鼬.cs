@@ -13,7 +13,6 @@ static partial class Fighters
             特效("晓鼬奥义特效", typeof(攻击特效脚本), "奥义特效"),
             特效("晓鼬滤镜", typeof(纯特效脚本), "奥义滤镜", "防反滤镜"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("晓鼬替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 5; i++) 角色.技能图标.Add(Build.Sprite("晓鼬图标" + i));

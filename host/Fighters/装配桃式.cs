@@ -15,7 +15,6 @@ static partial class Fighters
             特效("桃式坑", typeof(纯特效脚本), "砸地坑", "圆形坑"),
             特效("桃式烟雾", typeof(纯特效脚本), "冲刺烟雾1"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("桃式替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 9; i++) 角色.技能图标.Add(Build.Sprite("桃式图标" + i));

@@ -13,7 +13,6 @@ static partial class Fighters
             特效("止水二技能特效", typeof(止水特效脚本), "二技能1段特效", "二技能2段特效1", "二技能2段特效2", "二技能3段特效"),
             特效("止水奥义特效", typeof(止水特效脚本), "奥义须佐特效"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("止水替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 9; i++) 角色.技能图标.Add(Build.Sprite("止水图标" + i));

@@ -15,7 +15,6 @@ static partial class Fighters
         var 奥义 = 特效("死二奥义", typeof(死二特效脚本), "奥义特效");
         var 标记 = 特效("死二飞雷神标记", typeof(纯特效脚本), "飞雷神标记");
         角色.技能预制体 = new List<GameObject> { 分身, 闪光, 剑气, 奥义, 标记 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("死二替身特效", typeof(纯特效脚本), "替身特效");
     }
 }

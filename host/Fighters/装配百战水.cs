@@ -23,7 +23,6 @@ static partial class Fighters
             for (int i = 0; i < 8; i++) Build.Go("点" + i, 飞雷神).transform.localPosition = new Vector3(3f * (i % 4 + 1), 0, 0);
             var 闪光 = Build.Go("闪光点组", 效果.transform).transform;
             for (int i = 0; i < 4; i++) Build.Go("点" + i, 闪光).transform.localPosition = new Vector3(3f * i, 0, 0);
-            脚本.三段抓取 = new List<Character>();
             脚本.通用特效预制体 = 通用;
             return 效果;
         }
@@ -44,14 +43,12 @@ static partial class Fighters
         var 奥义 = 特效("百战水奥义", typeof(百战水奥义), "百战水奥义1");
         奥义.GetComponent<攻击特效脚本>().通用特效预制体 = new[] { 特效("百战水奥义滤镜", typeof(纯特效脚本), "百战水奥义滤镜", "百战水奥义滤镜2") };
         角色.技能预制体 = new List<GameObject> { 苦无技能, 标记, 闪光, 空位, 螺旋丸, 苦无, 螺旋丸连击, 滤镜, 奥义 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("百战水替身特效", typeof(纯特效脚本), "替身特效");
         for (int i = 3; i <= 10; i++) 角色.技能图标.Add(Build.Sprite("百战水图标" + i));
         body.AddComponent<AudioSource>();
         var 百战水 = (百战水)角色;
         百战水.描边材质 = new Material("百战水描边");
         百战水.默认材质 = new Material("百战水默认");
-        百战水.苦无 = new List<GameObject>();
         百战水.cd2 = 6f;
         百战水.一技能打断 = true;
         // The base's children: 0 the body, 1 a spare point, 2 the counter sensor its code finds by index.

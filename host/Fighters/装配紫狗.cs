@@ -14,7 +14,6 @@ static partial class Fighters
         var 滤镜 = 特效("紫狗奥义滤镜", typeof(纯特效脚本), "奥义滤镜");
         var 雷 = 特效("紫狗雷球", typeof(紫狗特效脚本), "普攻扎刀", "普攻雷球");
         角色.技能预制体 = new List<GameObject> { 刀, 滤镜, 雷 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("紫狗替身特效", typeof(纯特效脚本), "替身特效");
     }
 }

@@ -15,7 +15,6 @@ static partial class Fighters
         var 无敌 = 特效("红面具组合技无敌", typeof(纯特效脚本), "红面具组合技2段无敌");
         var 冲刺 = 特效("红面具组合技冲刺", typeof(纯特效脚本), "红面具组合技2段冲刺特效");
         角色.技能预制体 = new List<GameObject> { 斩, 滤镜, 烟雾, 无敌, 冲刺 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("红面具替身特效", typeof(纯特效脚本), "替身特效");
         var 红面具 = (红面具)角色;
         var 虚化 = Build.Go("虚化特效", body.transform);

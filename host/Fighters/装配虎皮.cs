@@ -13,11 +13,8 @@ static partial class Fighters
             特效("虎皮神威", typeof(纯特效脚本), "放大", "缩小"),
             特效("虎皮奥义特效", typeof(虎皮特效脚本), "奥义特效"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("虎皮替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 3; i++) 角色.技能图标.Add(Build.Sprite("虎皮图标" + i));
-        // A serialized list: the inspector holds it empty; the Kamui grab adds its targets to it.
-        ((虎皮)角色).神威抓取目标 = new List<Character>();
     }
 }

@@ -14,7 +14,6 @@ static partial class Fighters
         var 滤镜 = 特效("虚白滤镜", typeof(纯特效脚本), "虚白滤镜");
         var 奥义 = 特效("虚白奥义", typeof(虚白一技能), "虚白奥义");
         角色.技能预制体 = new List<GameObject> { 刀, 追击, 滤镜, 奥义 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("虚白替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标.Add(Build.Sprite("虚白子技能一"));
         角色.技能图标.Add(Build.Sprite("虚白子技能二"));

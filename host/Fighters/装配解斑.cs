@@ -17,7 +17,6 @@ static partial class Fighters
             特效("解斑须佐特效", typeof(攻击特效脚本), "须佐一技能", "须佐二技能"),
             特效("解斑奥义特效", typeof(攻击特效脚本), "奥义特效"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("解斑替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 7; i++) 角色.技能图标.Add(Build.Sprite("解斑图标" + i));

@@ -14,7 +14,6 @@ static partial class Fighters
         var 奥义 = 特效("赤瞳奥义", typeof(赤瞳特效脚本), "奥义特效");
         奥义.GetComponent<赤瞳特效脚本>().奥义文字 = Build.Go<SpriteRenderer>("奥义文字", 奥义.transform);
         角色.技能预制体 = new List<GameObject> { 剑气, 滤镜, 一技能, 砸地, 奥义 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("赤瞳替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标.Add(Build.Sprite("赤瞳能量"));
         var 赤瞳 = (赤瞳)角色;

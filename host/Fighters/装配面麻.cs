@@ -14,7 +14,6 @@ static partial class Fighters
             特效("面麻技能特效", typeof(舍人技能特效脚本), "一技能普通", "一技能强化", "奥义特写", "奥义爆炸"),
             特效("面麻阴九尾", typeof(舍人技能特效脚本), "阴九尾"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效("面麻替身特效", typeof(纯特效脚本), "替身特效");
         角色.技能图标 = new List<Sprite>();
         for (int i = 0; i < 7; i++) 角色.技能图标.Add(Build.Sprite("面麻图标" + i));

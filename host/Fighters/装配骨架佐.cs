@@ -22,7 +22,6 @@ static partial class Fighters
             特效(名 + "奥义滤镜", typeof(纯特效脚本), "奥义滤镜"),
             攻("普攻特效", "普攻扎刀", "普攻雷球"),
         };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 特效(名 + "替身特效", typeof(纯特效脚本), "替身特效");
         var 图标 = new List<Sprite>();
         for (int i = 0; i < 4; i++) 图标.Add(Build.Sprite(名 + "技能图标" + i));

@@ -11,7 +11,6 @@ static partial class Fighters
         var 纯 = 特效("骨王纯特效", typeof(纯特效脚本), "替身特效", "传送门特效", "标记特效", "捏心特效", "标记特效2", "音波特效");
         var 死终 = 特效("骨王死终特效", typeof(纯特效脚本), "死终特效");
         角色.技能预制体 = new List<GameObject> { 骨, 纯, 死终 };
-        角色.通用特效预制体 = new List<GameObject>();
         角色.替身特效 = 纯;
         foreach (var 名 in new[] { "子技能一", "子技能二", "死终", "能量", "替身" }) 角色.技能图标.Add(Build.Sprite("骨王" + 名));
         var 骨王 = (骨王)角色;
