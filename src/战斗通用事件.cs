@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -143,7 +144,7 @@ public class 战斗通用事件 : SingletonBase<战斗通用事件>
         }
         己方角色 = 生成角色(己方序号, 全局.己方阵容, 全局.双方当前登场位[0], "己方", 登场位置[0]);
         己方角色.是否主控 = true;
-        敌方角色 = 生成角色(敌方序号, 双人挑战 ? new System.Collections.Generic.List<int> { -1, -1, -1, -1, -1, -1, -1, -1, -1 } : 全局.敌方阵容, 全局.双方当前登场位[1], "敌方", 登场位置[1]);
+        敌方角色 = 生成角色(敌方序号, 双人挑战 ? new List<int> { -1, -1, -1, -1, -1, -1, -1, -1, -1 } : 全局.敌方阵容, 全局.双方当前登场位[1], "敌方", 登场位置[1]);
 
         //人机：对战人机、忍界大战、无尽试炼、强者挑战的敌方由人机控制，对战的人机难度由主界面选择
         人机控制脚本 人机 = 敌方角色.GetComponent<人机控制脚本>();
@@ -182,7 +183,7 @@ public class 战斗通用事件 : SingletonBase<战斗通用事件>
         显示UI更新();
     }
 
-    Character 生成角色(int 忍者序号, System.Collections.Generic.List<int> 阵容, int 登场位, string 归属, Vector2 位置)
+    Character 生成角色(int 忍者序号, List<int> 阵容, int 登场位, string 归属, Vector2 位置)
     {
         GameObject 角色物体 = Instantiate(预制体池.Instance.忍者池.角色信息[忍者序号].图标绑定对象, 位置, Quaternion.identity);
         Character 角色 = 角色物体.GetComponentInChildren<Character>();
@@ -293,7 +294,7 @@ public class 战斗通用事件 : SingletonBase<战斗通用事件>
         }
         全局管理脚本 全局 = 全局管理脚本.Instance;
         int 方 = 死亡角色.角色归属 == "己方" ? 0 : 1;
-        System.Collections.Generic.List<int> 阵容 = 方 == 0 ? 全局.己方阵容 : 全局.敌方阵容;
+        List<int> 阵容 = 方 == 0 ? 全局.己方阵容 : 全局.敌方阵容;
         int 下一位 = 全局.双方当前登场位[方] + 1;
         if (全局.是否小队模式 && 下一位 < 3 && 阵容[下一位] != -1)
         {
@@ -352,7 +353,7 @@ public class 战斗通用事件 : SingletonBase<战斗通用事件>
                 存档读档脚本.保存存档("玩法");
             }
         }
-        全局.双方当前登场位 = new System.Collections.Generic.List<int>(2) { 0, 0 };
+        全局.双方当前登场位 = new List<int>(2) { 0, 0 };
         全局.己方对战继承信息 = new 全局管理脚本.对战继承信息();
         全局.敌方对战继承信息 = new 全局管理脚本.对战继承信息();
         StartCoroutine(切换场景(下一场景));
