@@ -19,7 +19,7 @@ public class 对战流程测试
     static void 选人(string 菜单, string 己方 = "6 0 1", string 敌方 = null, string 之后 = "战斗加载场景")
     {
         开始();
-        UnityEngine.Random.InitState(7);   // the same picks each run (a random endless enemy may be a dummy, which never falls)
+        UnityEngine.Random.InitState(7);   // the same picks each run
         做(菜单.Split(',').Select(s => s.Trim()).Append("wait 1").ToArray());
         void 选(string 三项)
         {
