@@ -1,6 +1,6 @@
 // 三代风影's prefab fields: its 通用特效预制体 (pure effects, the iron-sand mark 三代风影标记 and the
-// 三代风影特效脚本 effects, the ultimate's with the states its summon clip runs into), the 爆气
-// aura it switches on and the 6 skill icons its code indexes.
+// 三代风影特效脚本 effects, the ultimate's with the states its summon clip runs into, each clip's end
+// moving on to the next), the 爆气 aura it switches on and the 6 skill icons its code indexes.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,6 +13,9 @@ static partial class Fighters
         GameObject 纯(string n, params string[] clips) => 特效(名 + n, typeof(纯特效脚本), clips);
         GameObject 攻(string n, params string[] clips) => 特效(名 + n, typeof(三代风影特效脚本), clips);
         var 普攻特效 = 纯("普攻特效", "风影特效1a", "风影特效2a", "风影特效3a", "风影特效4a");
+        string[] 奥义动画 = { "三代风影大招召唤砂铁", "三代风影大招砂铁钻", "三代风影大招刺" };
+        var 奥义砂铁 = 攻("奥义砂铁", 奥义动画);
+        奥义砂铁.GetComponent<Animator>().runtimeAnimatorController.Chain(奥义动画);
         角色.通用特效预制体 = new List<GameObject>
         {
             普攻特效,
@@ -25,7 +28,7 @@ static partial class Fighters
             攻("强化普攻", "风影强普1a", "风影强普2a", "风影强普3a", "风影强普4a", "风影强普5a"),
             特效(名 + "砂铁标记", typeof(三代风影标记), "三代风影砂铁标记"),
             攻("子技能方块", "三代风影子技能方块"),
-            攻("奥义砂铁", "三代风影大招召唤砂铁", "三代风影大招砂铁钻", "三代风影大招刺"),
+            奥义砂铁,
         };
         角色.替身特效 = 纯("替身特效", "替身特效");
         var 图标 = new List<Sprite>();

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.AnimationClip: a named clip with a length and frame rate, and no
 // curves or events (the host sends a clip's events as typed input).
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -19,6 +20,8 @@ namespace UnityEngine
     public class RuntimeAnimatorController : Object
     {
         internal AnimationClip[] m_Clips = new AnimationClip[0];
+        /// <summary>Each state's exit transition: the state that plays when its clip ends.</summary>
+        internal readonly Dictionary<string, string> m_Next = new Dictionary<string, string>();
         /// <summary>Every clip of the controller; the first one is the default state.</summary>
         public AnimationClip[] animationClips => (AnimationClip[])m_Clips.Clone();
 
@@ -31,6 +34,12 @@ namespace UnityEngine
             var list = new AnimationClip[clips.Length];
             for (int i = 0; i < clips.Length; i++) list[i] = new AnimationClip(clips[i].clip, clips[i].length);
             return new RuntimeAnimatorController(name, list);
+        }
+
+        /// <summary>Host factory: each named state's exit transition leads to the one named after it.</summary>
+        internal void Chain(params string[] states)
+        {
+            for (int i = 0; i + 1 < states.Length; i++) m_Next[states[i]] = states[i + 1];
         }
 
         internal AnimationClip Find(string state)

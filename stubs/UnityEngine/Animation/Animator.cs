@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Animator: plays the states of a RuntimeAnimatorController, one state
-// per clip, named as the clip; no blending, no curves. As in Unity, Play takes effect at the next
+// per clip, named as the clip; no blending, no curves. A state with an exit transition (exit time 1,
+// no duration) moves on to its next state when its clip ends. As in Unity, Play takes effect at the next
 // animator update (EngineTick, after the coroutines), normalizedTime keeps growing past 1 (1.5 is
 // half way through the second loop), re-enabling or re-activating the object returns it to the
 // default state (the first clip). Clips carry no events: the host sends them as typed input.
@@ -105,6 +106,11 @@ namespace UnityEngine
             if (clip == null) return;
             float length = clip.length > 0 ? clip.length : 1f / clip.frameRate;
             m_Time += dt * speed / length;
+            if (m_Time >= 1 && m_Controller.m_Next.TryGetValue(clip.name, out var exitTo))
+            {
+                m_State = m_Controller.Find(exitTo);
+                m_Time = 0;
+            }
         }
     }
 }
