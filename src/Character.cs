@@ -1553,14 +1553,17 @@ public class Character : MonoBehaviour
         是否冲刺 = false;
         攻击状态 = 状态;
         角色动画.Play(动画);
-        // This overload uses the clip that was playing before Play takes effect in the same frame,
-        // so the offset may come from the earlier clip. It also does not turn the fighter.
-        AnimatorClipInfo[] m_AnimatorInfo = 角色动画.GetCurrentAnimatorClipInfo(0);
-        if (m_AnimatorInfo.Length != 0)
+        // This overload finds the clip by name in the controller, like the other overload. It
+        // does not turn the fighter.
+        foreach (AnimationClip clip in 角色动画.runtimeAnimatorController.animationClips)
         {
-            //动画同步,frameRate:每秒动画帧,length:动画时长
-            float 归一时间 = 动画帧 / m_AnimatorInfo[0].clip.frameRate / m_AnimatorInfo[0].clip.length;
-            角色动画.Play(动画, 0, 归一时间);
+            if (clip.name == 动画)
+            {
+                //动画同步,frameRate:每秒动画帧,length:动画时长
+                float 归一时间 = 动画帧 / clip.frameRate / clip.length;
+                角色动画.Play(动画, 0, 归一时间);
+                break;
+            }
         }
     }
     /// <summary>
@@ -1625,9 +1628,8 @@ public class Character : MonoBehaviour
         }
         else
         {
-            // When there is no input, the stick x is 0, so this branch only moves vertically by d2
-            // times 0.
-            移动控制.transform.position = 移动控制.transform.position + new Vector3(d0 * 底座控制.输入方向.x, d2 * 底座控制.输入方向.y, 0);
+            // When there is no input, the default distance d0 is applied along the facing direction.
+            移动控制.transform.position = 移动控制.transform.position + new Vector3(d0 * 攻击方向.x, d2 * 底座控制.输入方向.y, 0);
         }
     }
     /// <summary>
