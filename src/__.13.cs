@@ -34,6 +34,16 @@ public class 残影 : MonoBehaviour
 
         DrawGhost();
     }
+    void OnDestroy()
+    {
+        // Fade stops with this component, so the ghosts still fading are removed with it.
+        foreach (GameObject ghost in ghostList)
+        {
+            if (ghost != null)
+                Destroy(ghost);
+        }
+        ghostList.Clear();
+    }
     void DrawGhost()
     {
         // The timer is reset instead of accumulating, so at most one ghost spawns per frame.
