@@ -202,9 +202,9 @@ public class 攻击框 : Attack
             敌人攻击点最上限 = 敌人.浮空高度 + 敌人.角色体型[0];
             敌人攻击点最下限 = 敌人.浮空高度;
         }
-        // Hits when the attack range covers the whole body, or contains its bottom, or contains
-        // its top.
-        if ((对空范围[1] >= 敌人攻击点最上限 && 对空范围[0] <= 敌人攻击点最下限)
+        // Hits when the attack range overlaps the body vertically at any point, which includes
+        // containing its bottom or containing its top.
+        if ((对空范围[1] >= 敌人攻击点最下限 && 对空范围[0] <= 敌人攻击点最上限)
             || (对空范围[1] >= 敌人攻击点最下限 && 对空范围[0] <= 敌人攻击点最下限)
             || (对空范围[1] >= 敌人攻击点最上限 && 对空范围[0] <= 敌人攻击点最上限))//攻击命中判定
         {

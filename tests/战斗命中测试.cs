@@ -73,7 +73,7 @@ public class 战斗命中测试
     [InlineData("浮空", 2f, 3.5f, true)]     // holds the feet
     [InlineData("浮空", 5f, 8f, true)]       // holds the head
     [InlineData("浮空", 0f, 10f, true)]      // covers the body
-    [InlineData("浮空", 3.5f, 5f, false)]    // inside the body, reaching neither end
+    [InlineData("浮空", 3.5f, 5f, true)]     // inside the body, reaching neither end
     // on the ground: standing [0, 角色体型[0] 4.5], downed [0, 角色体型[1] 2.5]
     [InlineData("站立", 4f, 5f, true)]
     [InlineData("躺地", 4f, 5f, false)]
