@@ -351,6 +351,10 @@ public class 人机控制脚本 : MonoBehaviour
                         绑定角色.底座控制.输入方向.x = -1;
                     }
                 }
+                else
+                {
+                    绑定角色.底座控制.输入方向.x = 0;
+                }
                 if (竖直追击)
                 {
                     if (绑定角色.底座位置.position.y < 锁定目标.底座位置.position.y)
@@ -388,6 +392,10 @@ public class 人机控制脚本 : MonoBehaviour
                     {
                         绑定角色.底座控制.输入方向.x = -1;
                     }
+                }
+                else
+                {
+                    绑定角色.底座控制.输入方向.x = 0;
                 }
                 if (竖直追击)
                 {
@@ -448,6 +456,10 @@ public class 人机控制脚本 : MonoBehaviour
                     {
                         绑定角色.底座控制.输入方向.x = -1;
                     }
+                }
+                else
+                {
+                    绑定角色.底座控制.输入方向.x = 0;
                 }
                 if (竖直追击)
                 {

@@ -71,6 +71,18 @@ public class 对战流程测试
     }
 
     [Fact]
+    public void 人机追击_水平已在范围竖直未到_只竖直靠近不越过()
+    {
+        选人("click 对战, click 人机难度, click 对战玩法面板/Button2", 敌方: "5 2 0");
+        做("wait 3.5");
+        var (己, 敌) = (战.己方角色, 战.敌方角色);
+        己.底座位置.position = 敌.底座位置.position + new Vector3(-3, 3, 0);   // it was walking left to 己
+        for (int i = 0; i < 12; i++) 做("event 止水角色 攻击结束", "wait 0.1");
+        Assert.Equal("攻击", 人机(敌).人机状态);
+        Assert.True(敌.底座位置.position.x > 己.底座位置.position.x);
+    }
+
+    [Fact]
     public void 对战玩家小队_二P小键盘出招_敌方首人倒下_第二人经加载场景登场_胜方保留血量()
     {
         选人("click 对战, click 对战玩法面板/Button3", "6,5,3 0,1,2 0,1,2", "5,3,4 2,1,0 2,1,0");
