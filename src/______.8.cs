@@ -123,7 +123,7 @@ public class 选人界面脚本 : MonoBehaviour
             // The object name is the icon's slot in the grid. 点击选人 parses it back as an index into
             // the current 可选池 list, not into the full pool.
             选项实例[计数].name = 计数.ToString();
-            选项按钮[计数] = 选项实例[计数].GetComponentInChildren<Button>();
+            选项按钮.Add(选项实例[计数].GetComponentInChildren<Button>());
             //赋予按钮功能
             选项按钮[计数].onClick.AddListener(() =>
             {
@@ -319,7 +319,7 @@ public class 选人界面脚本 : MonoBehaviour
 
                 //初始绑定第一个角色的立绘
                 if (i == 0 && 
-                    预制体池.Instance.忍者池.角色信息[i].图标绑定对象 != null)
+                    预制体池.Instance.忍者池.角色信息[全局管理脚本.Instance.己方阵容[i]].图标绑定对象 != null)
                 {
                     // Every letter n in the display name becomes a line break.
                     角色名文本[0].text = 预制体池.Instance.忍者池.角色信息[全局管理脚本.Instance.己方阵容[i]].展示名称.Replace("n","\n");
@@ -360,7 +360,7 @@ public class 选人界面脚本 : MonoBehaviour
 
                 //初始绑定第一个角色的立绘
                 if (i == 0 &&
-                    预制体池.Instance.忍者池.角色信息[i].图标绑定对象 != null)
+                    预制体池.Instance.忍者池.角色信息[全局管理脚本.Instance.敌方阵容[i]].图标绑定对象 != null)
                 {
                     角色名文本[1].text = 预制体池.Instance.忍者池.角色信息[全局管理脚本.Instance.敌方阵容[i]].展示名称.Replace("n", "\n");
 

@@ -22,8 +22,6 @@ static partial class Scenes
             g.AddComponent<Button>();
         });
         s.图标组父物体 = Build.Ui("图标组", t).transform;
-        // One slot per entry of the ninja pool (the script fills it in Awake).
-        s.选项按钮 = new List<Button>(new Button[数据资源.角色池("忍者池").角色信息.Length]);
         s.默认选项贴图 = Build.Sprite("默认选项");
 
         s.红蓝选框 = new[] { Build.Ui("红框", t).transform, Build.Ui("蓝框", t).transform };
