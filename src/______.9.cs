@@ -508,7 +508,7 @@ public class MyTools
 
     public static float 生成随机小数(float i, float j)
     {
-        return UnityEngine.Random.Range(i, j + 1);
+        return UnityEngine.Random.Range(i, j);
     }
 
 }
