@@ -628,10 +628,11 @@ public class 战斗加载场景脚本 : MonoBehaviour
             if (全局管理脚本.Instance.金币数量 >= 2)
             {
                 // Clearing the flag blocks picking or rerolling again until the shuffle animation
-                // ends, and 生成宝箱 sets it back at once, so the assignment further down only
-                // confirms it.
+                // ends, and it is cleared again after 生成宝箱 because that sets it back at once,
+                // so only the assignment further down restores it.
                 是否初始化 = false;
                 生成宝箱();
+                是否初始化 = false;
 
                 // Coins are only taken after the check for at least 2, so the balance never goes
                 // below zero.

@@ -108,6 +108,16 @@ public class 选人与加载测试
         Assert.True(请求了("通用战斗场景"));
     }
 
+    [Fact]
+    public void 无尽试炼_刷新洗牌时点宝箱不算_只得一份祝福()
+    {
+        开始();
+        全局.金币数量 = 20;
+        做("click 无尽试炼", "click 挑战", "wait 1", "click 己方阵容/全随机", "click 确认", "wait 3");
+        做("click 刷新", "wait 0.2", "click 宝箱1", "wait 0.4", "click 宝箱2");
+        Assert.Equal(1, 玩法.无尽试炼小祝福.Sum());
+    }
+
     [Theory]
     [InlineData(31, "大祝福", false)]
     [InlineData(11, "中祝福", false)]
