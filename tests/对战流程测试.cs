@@ -6,7 +6,7 @@ using static 玩家;
 using static 战斗;
 
 /// <summary>
-/// The battle flow (issue 6): each mode played from the start as a player would (menus, select,
+/// The battle flow: each mode played from the start as a player would (menus, select,
 /// loading, battle, result, the way back), then the rules it rests on: spawn and settlement by mode,
 /// input routing, the AI's difficulty, scrolls and summons, 替身 and 奥义.
 /// </summary>

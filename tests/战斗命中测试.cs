@@ -4,7 +4,7 @@ using static 玩家;
 using static 战斗;
 
 /// <summary>
-/// Battle core (issue 5) in host/'s battle scene: a fighter's attack, a grab, walls and an effect's
+/// Battle core in host/'s battle scene: a fighter's attack, a grab, walls and an effect's
 /// own hit box land as a player plays them; then the rules of 攻击框/抓取框 and Character's damage
 /// and reactions (crits are fixed by the attacker's 暴击率: -1 never, 100 always).
 /// </summary>
