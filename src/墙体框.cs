@@ -49,8 +49,8 @@ public void 弹墙判定(Character 敌人)
     // downed targets.
     float 敌人头顶 = 敌人.浮空高度 + 敌人.角色体型[1];//计算敌人头顶高度
     float 敌人脚底 = 敌人.浮空高度;
-    // A band that overlaps the body anywhere counts, which includes holding the feet or the head.
-    if((对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人头顶) || (对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人脚底) || (对空范围[1] >= 敌人头顶 && 对空范围[0] <= 敌人头顶))  
+    // A band that overlaps the body anywhere counts.
+    if(对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人头顶)  
     {
         // Standing or stunned characters pass through a bounce wall untouched; only airborne or
         // downed ones take damage and are relaunched.

@@ -122,7 +122,7 @@ public override void 攻击命中判定(Character 敌人) //敌对角色进入�
     敌人脚底 = 敌人.浮空高度;
     }
     //形成伤害区间
-    if((对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人头顶) || (对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人脚底) || (对空范围[1] >= 敌人头顶 && 对空范围[0] <= 敌人头顶))  
+    if(对空范围[1] >= 敌人脚底 && 对空范围[0] <= 敌人头顶)  
     {
         // Standing, airborne and stunned targets are always grabbed; downed ones only if 抓取是否对地 is
         // set.

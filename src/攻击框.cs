@@ -202,11 +202,8 @@ public class 攻击框 : Attack
             敌人攻击点最上限 = 敌人.浮空高度 + 敌人.角色体型[0];
             敌人攻击点最下限 = 敌人.浮空高度;
         }
-        // Hits when the attack range overlaps the body vertically at any point, which includes
-        // containing its bottom or containing its top.
-        if ((对空范围[1] >= 敌人攻击点最下限 && 对空范围[0] <= 敌人攻击点最上限)
-            || (对空范围[1] >= 敌人攻击点最下限 && 对空范围[0] <= 敌人攻击点最下限)
-            || (对空范围[1] >= 敌人攻击点最上限 && 对空范围[0] <= 敌人攻击点最上限))//攻击命中判定
+        // Hits when the attack range overlaps the body vertically at any point.
+        if (对空范围[1] >= 敌人攻击点最下限 && 对空范围[0] <= 敌人攻击点最上限)//攻击命中判定
         {
             //根据各个受击状态调用不用的受击接口
             if (((敌人.受击状态 == "无" || 敌人.受击状态 == "僵直") && (敌人.浮空高度 > 0.1f)) || 敌人.受击状态 == "浮空")//判断是否处于浮空受击状态
