@@ -339,7 +339,7 @@ public class 桃式 : Character {
             } else if (触发帧 == 81) {
                 起跳(5f, -25f, 20f);
                 水平冲刺(3f, -20f, 20f);
-            } else if (触发帧 == 81) {
+            } else if (触发帧 == 82) {
                 落地();
             }
         } else if (当前动画名 == "二技能3段") {
@@ -394,7 +394,7 @@ public class 桃式 : Character {
             } else if (触发帧 == 81) {
                 起跳(5f, -25f, 20f);
                 水平冲刺(3f, -20f, 20f);
-            } else if (触发帧 == 81) {
+            } else if (触发帧 == 82) {
                 落地();
             }
         } else if (当前动画名 == "子技能刀") {

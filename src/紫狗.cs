@@ -50,6 +50,10 @@ public class 紫狗 : Character
         {
             一技能黄条值 = 0f;
         }
+        if (黑炎强化计时 > 0f)
+        {
+            黑炎强化计时 -= Time.deltaTime;
+        }
         if (二技能2段可接计时 > 0f)
         {
             二技能黄条值 = 二技能2段可接计时 / 3f;

@@ -27,6 +27,26 @@ public class 一式测试
         Assert.DoesNotContain(日志, l => l.Contains("一式") && (l.Contains("Exception") || l.Contains("could not be found")));
     }
 
+    [Fact]
+    public void 普攻四段接二技能_二技能2段_获得一级霸体()
+    {
+        var (我, _) = 对战("一式", "刃下心");
+        做("wait 0.1");
+        我.使用普攻();
+        for (int i = 0; i < 3; i++)
+        {
+            做("wait 0.05");
+            我.gameObject.SendMessage("普攻下一段可接", 1);
+            我.使用普攻();
+        }
+        做("wait 0.05");
+        我.gameObject.SendMessage("前摇组合技可接", 1);
+        我.使用二技能();
+        做("wait 0.05");
+        Assert.Equal("二技能2段", 我.当前动画名);
+        Assert.Equal(1, 我.霸体等级);
+    }
+
     /// <summary>The clip's A动画事件 keyframes, in order, a frame apart.</summary>
     static void 事件(Character 角色, params int[] 帧)
     {

@@ -26,6 +26,24 @@ public class 桃式测试
         Assert.DoesNotContain(日志, l => l.Contains("桃式") && (l.Contains("Exception") || l.Contains("could not be found")));
     }
 
+    [Fact]
+    public void 二技能2段_最后一跳的落地帧_落回底座()
+    {
+        var (我, _) = 对战("桃式", "一式");
+        做("wait 0.1");
+        我.使用二技能();
+        做("wait 0.05");
+        事件(我, 0, 1);
+        我.gameObject.SendMessage("普攻下一段可接", 1);
+        我.使用普攻();
+        做("wait 0.05");
+        事件(我, 1, 2, 3, 81);
+        做("wait 0.3");
+        我.gameObject.SendMessage("A动画事件", 82);
+        Assert.False(我.是否跳跃);
+        Assert.Equal(我.底座位置.position.y, 我.角色位置.position.y);
+    }
+
     /// <summary>The clip's A动画事件 keyframes, in order, a frame apart.</summary>
     static void 事件(Character 角色, params int[] 帧)
     {

@@ -20,4 +20,17 @@ public class 赤瞳测试
         Assert.True(敌.当前血量 < 敌.总血量);
         Assert.DoesNotContain(日志, l => l.Contains("Exception"));
     }
+
+    [Fact]
+    public void 奥义解放后一技能_强化一技能_获得一级霸体()
+    {
+        var (赤瞳, _) = 对战("赤瞳");
+        (赤瞳.当前奥义点数, 赤瞳.当前能量) = (4, 100);
+        赤瞳.使用奥义();
+        做("wait 0.05", "event 赤瞳角色 A动画事件 2", "wait 0.1", "event 赤瞳角色 攻击结束", "wait 0.1");
+        赤瞳.使用一技能();
+        做("wait 0.05");
+        Assert.Equal("一技能强化", 赤瞳.当前动画名);
+        Assert.Equal(1, 赤瞳.霸体等级);
+    }
 }
