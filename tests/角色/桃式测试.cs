@@ -13,12 +13,7 @@ public class 桃式测试
         敌.底座位置.position = 我.底座位置.position + new Vector3(2 * 我.攻击方向.x, 0, 0);
         做("wait 0.1");
         int 血量 = 敌.当前血量;
-        我.使用二技能();
-        做("wait 0.05");
-        事件(我, 0, 1);
-        我.gameObject.SendMessage("普攻下一段可接", 1);
-        我.使用普攻();
-        做("wait 0.05");
+        进二技能2段(我);
         Assert.Equal("二技能2段", 我.当前动画名);
         事件(我, 1, 2, 3, 4, 5);
         做("wait 0.1");
@@ -31,17 +26,23 @@ public class 桃式测试
     {
         var (我, _) = 对战("桃式", "一式");
         做("wait 0.1");
+        进二技能2段(我);
+        事件(我, 1, 2, 3, 81);
+        做("wait 0.3");
+        我.gameObject.SendMessage("A动画事件", 82);
+        Assert.False(我.是否跳跃);
+        Assert.Equal(我.底座位置.position.y, 我.角色位置.position.y);
+    }
+
+    /// <summary>Skill two, then a basic attack off its first stage: the second stage.</summary>
+    static void 进二技能2段(Character 我)
+    {
         我.使用二技能();
         做("wait 0.05");
         事件(我, 0, 1);
         我.gameObject.SendMessage("普攻下一段可接", 1);
         我.使用普攻();
         做("wait 0.05");
-        事件(我, 1, 2, 3, 81);
-        做("wait 0.3");
-        我.gameObject.SendMessage("A动画事件", 82);
-        Assert.False(我.是否跳跃);
-        Assert.Equal(我.底座位置.position.y, 我.角色位置.position.y);
     }
 
     /// <summary>The clip's A动画事件 keyframes, in order, a frame apart.</summary>
